@@ -361,6 +361,33 @@ namespace Lorvotro.BlackBox
         public uint[] PAD;
     };
 
+    //! @brief GPS 속도 표시 설정
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    [Serializable]
+    public struct BP90A_GPS_CONFIG_INFO
+    {
+        /// <summary>
+        /// Two uints plus an 8-byte PAD make 16 bytes.
+        /// </summary>
+        public uint nSpeedDisplayUnit;    //< 속도 표시 단위 : km, mile
+        public uint nSpeedWarningUnit;    //< 차량 속도 경고 단위
+
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+        public uint[] PAD;
+    };
+
+    //! @brief ADAS 정보
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    [Serializable]
+    public struct BP90A_ADAS_INFO
+    {
+        /// <summary>
+        /// Reserved: a 40-byte PAD.
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
+        public uint[] PAD;
+    };
+
     #endregion
 
     #region i7
@@ -490,6 +517,33 @@ namespace Lorvotro.BlackBox
         public uint v_year;    //< 년
 
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+        public uint[] PAD;
+    };
+
+    //! @brief GPS 속도 표시 설정
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    [Serializable]
+    public struct FXAIR_GPS_CONFIG_INFO
+    {
+        /// <summary>
+        /// The layout is the same 16 bytes as BP90A_GPS_CONFIG_INFO.
+        /// </summary>
+        public uint nSpeedDisplayUnit;    //< 속도 표시 단위 : km, mile
+        public uint nSpeedWarningUnit;    //< 차량 속도 경고 단위
+
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+        public uint[] PAD;
+    };
+
+    //! @brief ADAS 정보
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    [Serializable]
+    public struct FXAIR_ADAS_INFO
+    {
+        /// <summary>
+        /// The layout is the same 40 bytes as BP90A_ADAS_INFO.
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
         public uint[] PAD;
     };
     #endregion
