@@ -545,8 +545,8 @@ namespace Lorvotro.BlackBox
             int sel = cbBDeviceSelect.SelectedIndex;
             switch (sel)
             {
-                // Only the first entry writes Model_Name. Any other index leaves it as it was.
-                case 0: RegistryManager.Model_Name = ModelInfoManager.modelInfo[0]; break;
+                // Every entry writes the model at its own index to Model_Name.
+                default: RegistryManager.Model_Name = ModelInfoManager.modelInfo[sel]; break;
             }
         }
 
