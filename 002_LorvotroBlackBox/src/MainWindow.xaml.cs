@@ -68,6 +68,9 @@ namespace Lorvotro.BlackBox
                 }
             }
         }
+        #endregion
+
+        #region Card removal
 
         protected override void OnSourceInitialized(EventArgs e)
         {
