@@ -44,6 +44,12 @@ namespace Lorvotro.BlackBox
             String outFileName = "test.mp4";
             string dir, fileNameWithoutExt, fileNameWithExt;
             
+            // Nothing is converted until a file has been chosen with Open.
+            if (fileName == null)
+            {
+                return;
+            }
+
             dir = System.IO.Path.GetDirectoryName(fileName);
             fileNameWithoutExt = System.IO.Path.GetFileNameWithoutExtension(fileName);
             fileNameWithExt = System.IO.Path.GetFileName(fileName);
@@ -78,6 +84,9 @@ namespace Lorvotro.BlackBox
             // Blocks the UI thread until ffmpeg closes its stdout, which normally happens when it
             // exits.
             String stdOut = p.StandardOutput.ReadToEnd();
+            // Waiting also lets the stderr drain finish before the handles are released.
+            p.WaitForExit();
+            p.Close();
 
         }
     }

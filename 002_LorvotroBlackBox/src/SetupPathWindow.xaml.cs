@@ -93,11 +93,13 @@ namespace Lorvotro.BlackBox
                 byte[] btData = new byte[32];       // 파일에서 모델정보를 바이너리 형태로 저장하는 변수
 
                 string bstrName, bstrResult;
-                FileStream fs = new FileStream(fPahtName, FileMode.Open, FileAccess.Read);
-                BinaryReader br = new BinaryReader(fs);
-                // Returns fewer than 32 bytes when the file is shorter, and an empty array for an
-                // empty file. That empty name then falls through to the unknown-model branch.
-                btData = br.ReadBytes(32);
+                using (FileStream fs = new FileStream(fPahtName, FileMode.Open, FileAccess.Read))
+                using (BinaryReader br = new BinaryReader(fs))
+                {
+                    // Returns fewer than 32 bytes when the file is shorter, and an empty array for
+                    // an empty file. That empty name then falls through to the unknown-model branch.
+                    btData = br.ReadBytes(32);
+                }
                 // The bytes are decoded with the system ANSI code page, and trailing NUL padding
                 // is removed. Any spaces or other padding stay and will prevent a match.
                 bstrName = Encoding.Default.GetString(btData).TrimEnd('\0');
@@ -147,12 +149,7 @@ namespace Lorvotro.BlackBox
                     MessageBox.Show("해당되는 모델이 없으니, 직접 선택하시기 바랍니다.");
                 }
 
-                // The registry write happens before the streams are closed. If it throws, the file
-                // handle stays open until garbage collection.
                 RegistryManager.WriteRegistry(RegistryManager.DEVICE_INFO, bstrResult);
-
-                br.Close();
-                fs.Close();
 
                 this.Close();
             }
@@ -178,9 +175,9 @@ namespace Lorvotro.BlackBox
             
             foreach (String file in files)
             {
-                // This is an exact, case-sensitive string match on the full path. A file named
-                // "Setup.cfg" or "SETUP.CFG" is therefore not found.
-                if (file.Equals(path + "setup.cfg"))
+                // The full path is matched ignoring case, as the file system does, so a file named
+                // "Setup.cfg" or "SETUP.CFG" is found too.
+                if (file.Equals(path + "setup.cfg", StringComparison.OrdinalIgnoreCase))
                 {
                     fPahtName = file;
                     result = 1;

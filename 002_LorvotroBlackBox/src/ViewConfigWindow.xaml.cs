@@ -31,9 +31,9 @@ namespace Lorvotro.BlackBox
         private string[] strLang;
         private int langCount;
         /// <summary>
-        /// This holds the model name from when the window opened or was last reset to defaults.
+        /// This holds the model name from when the window opened.
         /// </summary>
-        private string modelNameOld;
+        private string modelNameOld = RegistryManager.Model_Name;
 
         // 캡쳐 폴더정보 보내기
         #region "Delegate - 캡쳐폴더지정"
@@ -186,10 +186,6 @@ namespace Lorvotro.BlackBox
                     cbBDeviceSelect.SelectedIndex = i;
                 }
             }
-
-            // This is the baseline that OK compares against. Default resets it too, so after
-            // Default the comparison is against modelInfo[0].
-            modelNameOld = RegistryManager.Model_Name;
 
             // The check boxes react to Click, not Checked, so setting them here writes nothing to
             // RegistryManager.
