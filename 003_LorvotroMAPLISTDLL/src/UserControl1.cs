@@ -1960,11 +1960,14 @@ namespace Lorvotro.MAP_LIST_DLL
                 if (bbdParse.gpsdataList[sec].GPS_latitude == "" | bbdParse.gpsdataList[sec].GPS_longitude == "")
                 {
                     // map_lastIndex starts at 0 and is set only from a valid entry, so before any
-                    // fix the first entry is used even if it is empty.
+                    // fix the first entry is used even if it is empty. Its hemisphere signs are
+                    // applied as below.
                     if (bbdParse.gpsdataList.Count > map_lastIndex)
                     {
-                        latitude = bbdParse.gpsdataList[map_lastIndex].GPS_latitude;
-                        longitude = bbdParse.gpsdataList[map_lastIndex].GPS_longitude;
+                        latitude = ("S".Equals(bbdParse.gpsdataList[map_lastIndex].GPS_latitude_NS) ? "-" : "")
+                            + bbdParse.gpsdataList[map_lastIndex].GPS_latitude;
+                        longitude = ("W".Equals(bbdParse.gpsdataList[map_lastIndex].GPS_longitude_EW) ? "-" : "")
+                            + bbdParse.gpsdataList[map_lastIndex].GPS_longitude;
                     }
                 }
                 else
@@ -2341,10 +2344,10 @@ namespace Lorvotro.MAP_LIST_DLL
                     }
                     else if (ConfigSearch.Count == 1)
                     {
-                        // Here cfgFilePath holds the drive root, not the file path that
-                        // SearchConfigFIle found.
-                        cfgFilePath = ConfigSearch[0].ToString();
-                        fdlg.SelectedPath = cfgFilePath;
+                        // The card is searched again, since the loop above left cfgFilePath at the
+                        // last drive it looked at.
+                        SearchConfigFIle(ConfigSearch[0].ToString());
+                        fdlg.SelectedPath = ConfigSearch[0].ToString();
                         R_drive = true;
                         cfgFileExist = 1;
                         SendConfigFileName(cfgFilePath);
@@ -2386,10 +2389,11 @@ namespace Lorvotro.MAP_LIST_DLL
                 if (mInfo.inModelNameOutType(getModelName()).CompareTo("2_WBD20") == 0 
                     || mInfo.inModelNameOutType(getModelName()).CompareTo("2_WBE60") == 0)
                 {
-                    // The match is an exact string compare against path + name, so path must
-                    // already end with a backslash. A drive root such as "E:\" works as is;
-                    // listviewItemAdd appends the backslash for chosen folders.
-                    if (files.Equals(path + "config.dat")) //win 10에서 다음과 같이 인식한다.
+                    // The match is a string compare against path + name that ignores case, as the
+                    // file system does, so path must already end with a backslash. A drive root
+                    // such as "E:\" works as is; listviewItemAdd appends the backslash for chosen
+                    // folders.
+                    if (files.Equals(path + "config.dat", StringComparison.OrdinalIgnoreCase)) //win 10에서 다음과 같이 인식한다.
                     {
                         cfgFilePath = files;
                         return 1;
@@ -2397,7 +2401,7 @@ namespace Lorvotro.MAP_LIST_DLL
                 }
                 else
                 {
-                    if (files.Equals(path + "setup.cfg")) //win 10에서 다음과 같이 인식한다.
+                    if (files.Equals(path + "setup.cfg", StringComparison.OrdinalIgnoreCase)) //win 10에서 다음과 같이 인식한다.
                     {
                         cfgFilePath = files;
                         return 1;
@@ -2943,7 +2947,7 @@ namespace Lorvotro.MAP_LIST_DLL
         private void listView4_Drop(object sender, DragEventArgs e)
         {
             ListView list4 = (ListView)sender;
-            object data = e.Data.GetData(typeof(string));
+            object data = e.Data.GetData(typeof(F_List));
 
             list4.Items.Add(data);
         }
@@ -3098,9 +3102,8 @@ namespace Lorvotro.MAP_LIST_DLL
                             openDilog = false;
                             listviewItemAdd();
                         }
-                        // After the reload, delete_index is set to the position of the playing
-                        // file in drf0_Compare_ArrayList and sent with IndexSend. If the file is
-                        // not found, the previous value is sent.
+                        // After the reload, delete_index is set to the row of the playing file
+                        // and sent with IndexSend. If the file is not found, -1 is sent.
                         return_playingFile_Index(parent);
                         IndexSend.Invoke(delete_index);
                     }
@@ -3112,15 +3115,15 @@ namespace Lorvotro.MAP_LIST_DLL
                         {
                             foreach (string tempString1 in tempArrayInChannel)
                             {
-                                // With several names, each file is deleted from the root folder
-                                // itself, and the loop stops at the first playing file, leaving
-                                // the rest.
+                                // With several names, each file is deleted from the folder it is
+                                // found in under the root, and the loop stops at the first playing
+                                // file, leaving the rest.
                                 string[] temp1 = System.IO.Directory.GetFiles(fdlg.SelectedPath, tempString1, System.IO.SearchOption.AllDirectories);
                                 var query = from f in Directory.GetFiles(fdlg.SelectedPath, "*.*", SearchOption.AllDirectories) where fileListFormat.Contains(f.Split('.').Last().ToLower()) select f;
                                 string[] list = query.ToArray<string>();  //excute streaming pic
         
                                 string filepath;
-                                filepath = fdlg.SelectedPath + "\\" + tempString1;
+                                filepath = temp1[0];
                                 if (playing_filename == filepath)    //same check - file load
                                 {
                                     MessageBox.Show(GetResourceString("STR_BB_MSG_STRING_17"));
@@ -3130,7 +3133,7 @@ namespace Lorvotro.MAP_LIST_DLL
                                 nowPlaying = false;
 
                                 FileName_Movie.Remove(tempString1);
-                                string deleteFileName_DIR = fdlg.SelectedPath + "\\" + tempString1;
+                                string deleteFileName_DIR = temp1[0];
                                 FileInfo temp123 = new FileInfo(deleteFileName_DIR);
                                 temp123.Delete();
                             }
@@ -3167,12 +3170,12 @@ namespace Lorvotro.MAP_LIST_DLL
         {
             if (parent.Equals(listView1))
             {
-                for (int i = 0; i < drf0_Compare_ArrayList.Count; i++)
+                delete_index = -1;
+                for (int i = 0; i < fileListNormal.Count; i++)
                 {
-                    string content = (string)drf0_Compare_ArrayList[i];
-                    // The list holds bare names in the folder-scan path, so each one is joined to
-                    // current_Path to compare with playing_filename.
-                    content = current_Path + "\\" + content;
+                    // fileListNormal is in display order and holds the full paths that
+                    // playing_filename is taken from.
+                    string content = fileListNormal[i].fullpath;
                     if (content.Equals(playing_filename))
                     {
                         delete_index = i;
