@@ -25,10 +25,11 @@ namespace BBLangRes
             {
                 try
                 {
-                    // Directory.GetFiles gives file paths relative to the working directory, and
-                    // it also returns the English dictionary if that file is in the folder, so
-                    // English can then appear twice in the list.
-                    filelist = Directory.GetFiles(@"Language");
+                    // Directory.GetFiles gives file paths relative to the working directory. The
+                    // English dictionary is left out if that file is in the folder, since English
+                    // is always added at index 0 below.
+                    filelist = Array.FindAll(Directory.GetFiles(@"Language"),
+                        f => String.Compare(Path.GetFileName(f), "ResourcesDictionary_en.xaml", true) != 0);
                     filelistCount = filelist.Length;
                 }
                 catch (System.Exception)
