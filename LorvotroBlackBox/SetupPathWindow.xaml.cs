@@ -22,16 +22,12 @@ namespace Lorvotro.BlackBox
         /// Holds the full path of setup.cfg once found, or empty; btnOK_Click only reads the file
         /// when this is non-empty.
         /// </summary>
-        string pathStr = "";
         string fPahtName = "";
         public string cfgFilePath;
 
         public SetupPathWindows()
         {
             InitializeComponent();
-
-            string location = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            string path = System.IO.Path.GetDirectoryName(location);
         }
         #endregion
 

@@ -149,9 +149,6 @@ namespace Lorvotro.MAP_LIST_DLL
 
             listView1.ItemsSource = dataCollection_normal ;
 
-            string stest = "drf0_20110526_184428.mp4";
-            string strSlice = stest.Substring(stest.IndexOf("_"));
-
             // All three toggles share one handler, so changing any filter rebuilds the whole list
             // from g_files.
             nToggle.Checked += new RoutedEventHandler(nToggle_Checked);
@@ -1266,7 +1263,6 @@ namespace Lorvotro.MAP_LIST_DLL
                             }
                             F_List tempObj = (F_List)listView1.Items[seletedItemIndex1];
                             var tempStr = tempObj.Name;
-                            string tempImage = tempObj.Image;
                             string tempfileObj = tempObj.fullpath;
                             tempStr = System.IO.Path.GetFileName(tempfileObj);
 
@@ -1276,7 +1272,6 @@ namespace Lorvotro.MAP_LIST_DLL
                             }
                             foreach (string temp in paths)
                             {
-                                string k = System.IO.Path.GetFileName(temp);
                                 if (tempObj.fullpath.Equals(temp))
                                 {
                                     dir_temp = System.IO.Path.GetDirectoryName(tempfileObj);
@@ -1565,7 +1560,6 @@ namespace Lorvotro.MAP_LIST_DLL
                             }
                             F_List tempObj = (F_List)listView1.Items[seletedItemIndex1];
                             var tempStr = tempObj.Name;
-                            string tempImage = tempObj.Image;
                             string tempfileObj = tempObj.fullpath;
                             tempStr = System.IO.Path.GetFileName(tempfileObj);
 
@@ -1575,7 +1569,6 @@ namespace Lorvotro.MAP_LIST_DLL
                             }
                             foreach (string temp in paths)
                             {
-                                string k = System.IO.Path.GetFileName(temp);
                                 if (tempObj.fullpath.Equals(temp))
                                 {
                                     dir_temp = System.IO.Path.GetDirectoryName(tempfileObj);
@@ -1850,7 +1843,6 @@ namespace Lorvotro.MAP_LIST_DLL
                             }
                             F_List tempObj = (F_List)listView1.Items[seletedItemIndex1];
                             var tempStr = tempObj.Name;
-                            string tempImage = tempObj.Image;
                             string tempfileObj = tempObj.fullpath;
                             tempStr = System.IO.Path.GetFileName(tempfileObj);
 
@@ -1860,7 +1852,6 @@ namespace Lorvotro.MAP_LIST_DLL
                             }
                             foreach (string temp in paths)
                             {
-                                string k = System.IO.Path.GetFileName(temp);
                                 if (tempObj.fullpath.Equals(temp))
                                 {
                                     dir_temp = System.IO.Path.GetDirectoryName(tempfileObj);
@@ -2061,16 +2052,6 @@ namespace Lorvotro.MAP_LIST_DLL
             if (isPath)
             {
                 ArrayList detectedSD = new ArrayList();
-                DriveInfo[] drives = DriveInfo.GetDrives();
-                new F_List();
-
-                foreach (DriveInfo driveInfo in DriveInfo.GetDrives())
-                {
-                    if (driveInfo.IsReady)
-                    {
-                        DriveInfo.GetDrives();
-                    }
-                }
 
                 string[] logicaldrives = Directory.GetLogicalDrives();
                 foreach (string dr in logicaldrives)
@@ -2247,8 +2228,6 @@ namespace Lorvotro.MAP_LIST_DLL
             else
             {
                 ArrayList detectedSD = new ArrayList();
-                DriveInfo[] drives = DriveInfo.GetDrives();
-                F_List temp = new F_List();
 
                 string[] logicaldrives = Directory.GetLogicalDrives();
                 foreach (string dr in logicaldrives)
@@ -2453,7 +2432,6 @@ namespace Lorvotro.MAP_LIST_DLL
         /// </summary>
         private void listviewItemAdd()
         {
-            var openFileDialog = new Microsoft.Win32.OpenFileDialog { Multiselect = true,  };
             if (openDilog)
             {
                 result = fdlg.ShowDialog();
@@ -3006,8 +2984,7 @@ namespace Lorvotro.MAP_LIST_DLL
                 ArrayList tempArrayInChannel = new ArrayList();
                 foreach (F_List item in parent.SelectedItems)
                 {
-                    F_List tempObj = new F_List();
-                    tempObj = item;
+                    F_List tempObj = item;
                     // Channel holds the file name here, and only names with a known 4-character
                     // prefix are collected for deletion. A name shorter than 4 throws.
                     string strCompare = tempObj.Channel.Substring(0, 4);
