@@ -3045,8 +3045,8 @@ namespace Lorvotro.MAP_LIST_DLL
                                 }
                                 FileName_Movie.Remove(tempString1);
                                 string deleteFileName_DIR = current_Path + "\\" + tempString1;
-                                FileInfo temp123 = new FileInfo(deleteFileName_DIR);
-                                temp123.Delete();
+                                FileInfo deleteFile = new FileInfo(deleteFileName_DIR);
+                                deleteFile.Delete();
                             }
                             else
                             {
@@ -3054,12 +3054,12 @@ namespace Lorvotro.MAP_LIST_DLL
                                 nowPlaying = true;
                             }
                             //delete initialize to sort...
-                            ICollectionView dataView12 =
+                            ICollectionView dataView =
                             CollectionViewSource.GetDefaultView(listView1.ItemsSource);
                             // Clearing the sort before the reload means the rebuilt list returns
                             // in the default order set by the update.
-                            dataView12.SortDescriptions.Clear();
-                            dataView12.Refresh();
+                            dataView.SortDescriptions.Clear();
+                            dataView.Refresh();
                             dataCollection_normal_sort.Clear();
 
 
@@ -3111,13 +3111,13 @@ namespace Lorvotro.MAP_LIST_DLL
 
                                 FileName_Movie.Remove(tempString1);
                                 string deleteFileName_DIR = temp1[0];
-                                FileInfo temp123 = new FileInfo(deleteFileName_DIR);
-                                temp123.Delete();
+                                FileInfo deleteFile = new FileInfo(deleteFileName_DIR);
+                                deleteFile.Delete();
                             }
-                            ICollectionView dataView12 =
+                            ICollectionView dataView =
                                 CollectionViewSource.GetDefaultView(listView1.ItemsSource);
-                            dataView12.SortDescriptions.Clear();
-                            dataView12.Refresh();
+                            dataView.SortDescriptions.Clear();
+                            dataView.Refresh();
                             dataCollection_normal_sort.Clear();
 
 
