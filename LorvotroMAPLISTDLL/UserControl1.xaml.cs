@@ -418,7 +418,7 @@ namespace Lorvotro.MAP_LIST_DLL
                 }
 
             }
-            //Part 2
+            //second pass: rows and their fileListNormal entries
             foreach (string fileName in list)
             {
                 string n, reartemp, fileName_A10;
