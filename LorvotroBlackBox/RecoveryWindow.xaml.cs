@@ -41,8 +41,8 @@ namespace Lorvotro.BlackBox
         /// </summary>
         private void button1_Click(object sender, RoutedEventArgs e)
         {
-            String outFileName = "test.mp4";
-            string dir, fileNameWithoutExt, fileNameWithExt;
+            String outFileName;
+            string dir, fileNameWithoutExt;
             
             // Nothing is converted until a file has been chosen with Open.
             if (fileName == null)
@@ -52,7 +52,6 @@ namespace Lorvotro.BlackBox
 
             dir = System.IO.Path.GetDirectoryName(fileName);
             fileNameWithoutExt = System.IO.Path.GetFileNameWithoutExtension(fileName);
-            fileNameWithExt = System.IO.Path.GetFileName(fileName);
             // If the input is already .mp4, the output path is the same as the input path.
             outFileName = dir + "\\" + fileNameWithoutExt + ".mp4";
 
@@ -83,7 +82,7 @@ namespace Lorvotro.BlackBox
 
             // Blocks the UI thread until ffmpeg closes its stdout, which normally happens when it
             // exits.
-            String stdOut = p.StandardOutput.ReadToEnd();
+            p.StandardOutput.ReadToEnd();
             // Waiting also lets the stderr drain finish before the handles are released.
             p.WaitForExit();
             p.Close();

@@ -1262,9 +1262,8 @@ namespace Lorvotro.MAP_LIST_DLL
                                 break;
                             }
                             F_List tempObj = (F_List)listView1.Items[seletedItemIndex1];
-                            var tempStr = tempObj.Name;
                             string tempfileObj = tempObj.fullpath;
-                            tempStr = System.IO.Path.GetFileName(tempfileObj);
+                            string tempStr = System.IO.Path.GetFileName(tempfileObj);
 
                             if (!tempStr.Equals(tempSs))
                             {
@@ -1559,9 +1558,8 @@ namespace Lorvotro.MAP_LIST_DLL
                                 break;
                             }
                             F_List tempObj = (F_List)listView1.Items[seletedItemIndex1];
-                            var tempStr = tempObj.Name;
                             string tempfileObj = tempObj.fullpath;
-                            tempStr = System.IO.Path.GetFileName(tempfileObj);
+                            string tempStr = System.IO.Path.GetFileName(tempfileObj);
 
                             if (!tempStr.Equals(tempSs))
                             {
@@ -1842,9 +1840,8 @@ namespace Lorvotro.MAP_LIST_DLL
                                 break;
                             }
                             F_List tempObj = (F_List)listView1.Items[seletedItemIndex1];
-                            var tempStr = tempObj.Name;
                             string tempfileObj = tempObj.fullpath;
-                            tempStr = System.IO.Path.GetFileName(tempfileObj);
+                            string tempStr = System.IO.Path.GetFileName(tempfileObj);
 
                             if (!tempStr.Equals(tempSs))
                             {
