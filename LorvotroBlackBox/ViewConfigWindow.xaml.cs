@@ -132,12 +132,10 @@ namespace Lorvotro.BlackBox
             }
 
             // 영상 설정값 조정
-            double nowValue = 0;
-
             BrightnessSlider.Value = RegistryManager.brightness_s;
             // Brightness runs from -65500 to 65500, so adding 65500 shifts it onto 0..131000
             // before taking the fraction. Brightness 0 gives 65500 / 131000 = 0.5.
-            nowValue = BrightnessSlider.Value + 65500;
+            double nowValue = BrightnessSlider.Value + 65500;
 
             double imgValue = nowValue / 131000;
             // The right margin hides the unfilled part of the 300-wide bar: 300 - 300 * 0.5 = 150.
@@ -220,9 +218,7 @@ namespace Lorvotro.BlackBox
                 this.cbBDeviceSelect.Items.Add(ModelInfoManager.modelInfo[i]);
             }
 
-            bool iResult = false;
-
-            iResult = RegistryManager.ViewInfoRegiCheck();
+            bool iResult = RegistryManager.ViewInfoRegiCheck();
 
             // Without saved settings, the controls keep their XAML state and only the model and
             // language lists are filled.
@@ -266,10 +262,9 @@ namespace Lorvotro.BlackBox
 
                 // 영상 설정값 조정
                 BrightnessSlider.Value = RegistryManager.brightness_s;
-                double nowValue = 0;
                 // This uses the same offset and fraction as ViewConfigWindowSet. Both places must
                 // change together if the slider range changes.
-                nowValue = BrightnessSlider.Value + 65500;
+                double nowValue = BrightnessSlider.Value + 65500;
 
                 double imgValue = nowValue / 131000;
                 int imgMarginChange = (int)(imgBr.Width - imgBr.Width * imgValue);

@@ -219,8 +219,7 @@ namespace Lorvotro.MAP_LIST_DLL
         private void tabControl1_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
                        
-            int tindex = 0;
-            tindex = tabControl1.SelectedIndex;
+            int tindex = tabControl1.SelectedIndex;
 
             if(tindex == 0)
             {
@@ -295,9 +294,7 @@ namespace Lorvotro.MAP_LIST_DLL
 
         string GetResourceString(string strID)
         {
-            string strTemp = null;
-            strTemp = (string)this.FindResource(strID);
-            return strTemp;
+            return (string)this.FindResource(strID);
         }
 
         /// <summary>
@@ -307,8 +304,7 @@ namespace Lorvotro.MAP_LIST_DLL
         /// </summary>
         private void fileListUpdate2Ch_A10()
         {
-            string[] list = null;
-            list = g_files;
+            string[] list = g_files;
             int lastIndex = 0;
 
             if (list == null)
@@ -586,8 +582,7 @@ namespace Lorvotro.MAP_LIST_DLL
         //open folder
         private void fileListUpdate()
         {
-            string[] list = null;
-            list = g_files;
+            string[] list = g_files;
             int lastIndex = 0;
 
             if (list == null)
