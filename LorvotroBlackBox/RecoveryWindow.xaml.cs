@@ -23,7 +23,7 @@ namespace Lorvotro.BlackBox
         /// <summary>
         /// Remembers the chosen file; Recovery converts whatever was last picked here.
         /// </summary>
-        private void button3_Click(object sender, RoutedEventArgs e)
+        private void btnOpen_Click(object sender, RoutedEventArgs e)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
 
@@ -39,7 +39,7 @@ namespace Lorvotro.BlackBox
         /// Runs ffmpeg.exe to remux the chosen file into an MP4 placed beside it. For example,
         /// C:\v\a.avi becomes C:\v\a.mp4.
         /// </summary>
-        private void button1_Click(object sender, RoutedEventArgs e)
+        private void btnRecovery_Click(object sender, RoutedEventArgs e)
         {
             String outFileName;
             string dir, fileNameWithoutExt;

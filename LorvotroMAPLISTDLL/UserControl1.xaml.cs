@@ -2002,7 +2002,7 @@ namespace Lorvotro.MAP_LIST_DLL
         /// While a video plays, the folder search is refused. The message is shown from a new
         /// thread with a topmost owner form so the click handler returns at once.
         /// </summary>
-        private void button2_Click(object sender, RoutedEventArgs e)
+        private void FindButton_Click(object sender, RoutedEventArgs e)
         {
             start_sort = true;
             if (nowPlaying)
