@@ -219,9 +219,7 @@ namespace Lorvotro.MAP_LIST_DLL
         private void tabControl1_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
                        
-            int tindex = tabControl1.SelectedIndex;
-
-            if(tindex == 0)
+            if(tabControl1.SelectedIndex == 0)
             {
                 isMapFocus = false;
                 ListTabClick.Invoke();
@@ -254,14 +252,11 @@ namespace Lorvotro.MAP_LIST_DLL
         /// </summary>
         private string timeFormat(string filename)
         {
-            string dateString;
             string year=filename.Substring(0, 2);
             string month=filename.Substring(2, 2);
             string day=filename.Substring(4, 2);
             
-            dateString = "20" + year + "." + month + "." + day;
-
-            return dateString;
+            return "20" + year + "." + month + "." + day;
         }
         /// <summary>
         /// Reads a four-digit year, e.g. "20110526_184428_I.avi" gives "2011.05.26". A string
@@ -269,14 +264,11 @@ namespace Lorvotro.MAP_LIST_DLL
         /// </summary>
         private string timeFormat_A10(string filename)
         {
-            string dateString;
             string year = filename.Substring(0, 4);
             string month = filename.Substring(4, 2);
             string day = filename.Substring(6, 2);
 
-            dateString = year + "." + month + "." + day;
-
-            return dateString;
+            return year + "." + month + "." + day;
         }
 
         public void fileListClean() // initialise file lists which is going to be showing
@@ -573,10 +565,9 @@ namespace Lorvotro.MAP_LIST_DLL
                 }
             }
 
-            ListSortDirection direction = ListSortDirection.Ascending;
             // Rows are ordered by sortingName, the name with its first 10 characters removed,
             // which starts with the date and time, so ascending order is oldest first.
-            Sort2ch("sortingName", direction);
+            Sort2ch("sortingName", ListSortDirection.Ascending);
         }
 
         //open folder
@@ -906,8 +897,7 @@ namespace Lorvotro.MAP_LIST_DLL
                 }
             }
 
-            ListSortDirection direction = ListSortDirection.Ascending;
-            Sort("sortingName", direction);         
+            Sort("sortingName", ListSortDirection.Ascending);
         }
 
         private void nToggle_Checked(object sender, RoutedEventArgs e)
@@ -2408,13 +2398,10 @@ namespace Lorvotro.MAP_LIST_DLL
             // fileListUpdate2Ch_A10 already sorts the rows by sortingName; the second Sort then
             // rebuilds fileListNormal with the four-letter prefix rules.
             fileListUpdate2Ch_A10();
-                ListSortDirection direction = ListSortDirection.Ascending;
+            Sort("sortingName", ListSortDirection.Ascending);
 
-                 Sort("sortingName", direction);
-
-            string texBoxText = fdlg.SelectedPath;
             System.Windows.Controls.Label lbl = (System.Windows.Controls.Label)FindButton.Template.FindName("label1", FindButton);  //게시판에 레이블 붙이기
-            lbl.Content = texBoxText;
+            lbl.Content = fdlg.SelectedPath;
             
         }
 
@@ -2934,11 +2921,7 @@ namespace Lorvotro.MAP_LIST_DLL
 
         private void testButton_Click(object sender, RoutedEventArgs e)
         {
-            int index = listView1.SelectedIndex;
-
-            string tempSs = (string)FileName_Movie[index];
-
-            MessageBox.Show(tempSs);
+            MessageBox.Show((string)FileName_Movie[listView1.SelectedIndex]);
         }
 
         private void listView1_PreviewMouseDoubleClick(object sender, MouseButtonEventArgs e)
