@@ -2006,8 +2006,6 @@ namespace Lorvotro.MAP_LIST_DLL
             }
             else
             {
-                bool isFolder = true;
-
                 getModelName();
                 if (mInfo == null)
                 {
@@ -2018,10 +2016,9 @@ namespace Lorvotro.MAP_LIST_DLL
                 // in this class.
                 fileListFormat = new string[] { "avi" };
 
-                isFolder = false;
                 // Passing false selects the branch that looks for the setup file on removable
                 // drives rather than for the normal, parking and event folders.
-                SearchSDCardFromPath(isFolder); //open folder
+                SearchSDCardFromPath(false); //open folder
             }
         }
 
@@ -2051,9 +2048,9 @@ namespace Lorvotro.MAP_LIST_DLL
 
                 if (detectedSD.Count == 1)
                 {
-                    bool list_folder = false;
-                    bool movie_folder1 = false;
-                    bool motion_folder1 = false;
+                    bool normal_found = false;
+                    bool parking_found = false;
+                    bool event_found = false;
 
                     foreach (string s in detectedSD)
                     {
@@ -2068,20 +2065,20 @@ namespace Lorvotro.MAP_LIST_DLL
 
                                 if (String.Compare(tempstr_usb, "normal", true) == 0)
                                 {
-                                    list_folder = true;
+                                    normal_found = true;
                                 }
                                 else if (String.Compare(tempstr_usb, "parking", true) == 0)
                                 {
-                                    movie_folder1 = true;
+                                    parking_found = true;
                                 }
                                 else if (String.Compare(tempstr_usb, "event", true) == 0)
                                 {
-                                    motion_folder1 = true;
+                                    event_found = true;
                                 }
                             }
                         }
 
-                        if (list_folder || movie_folder1 || motion_folder1)
+                        if (normal_found || parking_found || event_found)
                         {
                             // This loop runs once per ready removable drive, but each pass reuses
                             // s, so the same card is loaded again for each one.
@@ -2115,11 +2112,11 @@ namespace Lorvotro.MAP_LIST_DLL
                         {
                             try
                             {
-                                var title = (string)FindResource("STR_BB_MSG_STRING_12");
-                                var content = (string)FindResource("STR_BB_MSG_STRING_13");
+                                var message = (string)FindResource("STR_BB_MSG_STRING_12");
+                                var caption = (string)FindResource("STR_BB_MSG_STRING_13");
                                 var btn = MessageBoxButton.OK;
                                 var icon = MessageBoxImage.Warning;
-                                MessageBox.Show(title, content, btn, icon);
+                                MessageBox.Show(message, caption, btn, icon);
                                 openDilog = true;
                                 listviewItemAdd();
                             }
@@ -2132,17 +2129,17 @@ namespace Lorvotro.MAP_LIST_DLL
                 }
                 else if (detectedSD.Count >= 2)
                 {
-                    bool list_folder = false;
-                    bool movie_folder1 = false;
-                    bool motion_folder1 = false;
+                    bool normal_found = false;
+                    bool parking_found = false;
+                    bool event_found = false;
                     ArrayList searchDrives = new ArrayList();
 
                     foreach (string s in detectedSD)
                     {
                         usb_Directory = Directory.GetDirectories(s);
-                        list_folder = false;
-                        movie_folder1 = false;
-                        motion_folder1 = false;
+                        normal_found = false;
+                        parking_found = false;
+                        event_found = false;
 
                         foreach (string temp in usb_Directory)
                         {
@@ -2152,20 +2149,20 @@ namespace Lorvotro.MAP_LIST_DLL
 
                                 if (String.Compare(tempstr_usb, "normal", true) == 0)
                                 {
-                                    list_folder = true;
+                                    normal_found = true;
                                 }
                                 else if (String.Compare(tempstr_usb, "parking", true) == 0)
                                 {
-                                    movie_folder1 = true;
+                                    parking_found = true;
                                 }
                                 else if (String.Compare(tempstr_usb, "event", true) == 0)
                                 {
-                                    motion_folder1 = true;
+                                    event_found = true;
                                 }
                             }
                         }
 
-                        if (list_folder || movie_folder1 || motion_folder1)
+                        if (normal_found || parking_found || event_found)
                         {
                             DriveInfo di2 = new DriveInfo(s);
                             if (di2.IsReady)
@@ -2262,11 +2259,11 @@ namespace Lorvotro.MAP_LIST_DLL
                             {
                                 try
                                 {
-                                    var title = (string)FindResource("STR_BB_MSG_STRING_12");
-                                    var content = (string)FindResource("STR_BB_MSG_STRING_13");
+                                    var message = (string)FindResource("STR_BB_MSG_STRING_12");
+                                    var caption = (string)FindResource("STR_BB_MSG_STRING_13");
                                     var btn = MessageBoxButton.OK;
                                     var icon = MessageBoxImage.Warning;
-                                    MessageBox.Show(title, content, btn, icon);
+                                    MessageBox.Show(message, caption, btn, icon);
                                     openDilog = true;
                                     listviewItemAdd();
                                 }
@@ -2978,11 +2975,11 @@ namespace Lorvotro.MAP_LIST_DLL
                     tempArrayList.Add(item);
                 }
 
-                var title = (string)FindResource("STR_BB_MSG_STRING_15");
-                var content = (string)FindResource("STR_BB_STRING_3");
+                var message = (string)FindResource("STR_BB_MSG_STRING_15");
+                var caption = (string)FindResource("STR_BB_STRING_3");
                 var btn = MessageBoxButton.YesNo;
                 var icon = MessageBoxImage.Warning;
-                MessageBoxResult rsltMessageBox = MessageBox.Show(title, content, btn, icon);
+                MessageBoxResult rsltMessageBox = MessageBox.Show(message, caption, btn, icon);
 
                 if (rsltMessageBox == MessageBoxResult.Yes)
                 {
