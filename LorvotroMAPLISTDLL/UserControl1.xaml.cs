@@ -2433,20 +2433,17 @@ namespace Lorvotro.MAP_LIST_DLL
 
                 paths = Directory.GetDirectories(fdlg.SelectedPath);
 
-                string[] files;
                 try
                 {
                     // filters by video file format
                     var vedioFormat = from fx in Directory.GetFiles(fdlg.SelectedPath, "*.*", SearchOption.AllDirectories) where fileListFormat.Contains(fx.Split('.').Last().ToLower()) select fx;
 
-                    files = vedioFormat.ToArray<string>();
-                    g_files = files;  //최근 현황
+                    g_files = vedioFormat.ToArray<string>();  //최근 현황
                 }
                 catch (UnauthorizedAccessException me)
                 {
-                    string strText_null = "";
                     System.Windows.Controls.Label lbl1 = (System.Windows.Controls.Label)FindButton.Template.FindName("label1", FindButton);  //게시판에 레이블 붙이기
-                    lbl1.Content = strText_null;
+                    lbl1.Content = "";
                     System.Windows.MessageBox.Show(GetResourceString("STR_BB_MSG_STRING_14"));
                     return;
                 }
@@ -2458,9 +2455,8 @@ namespace Lorvotro.MAP_LIST_DLL
 
                    fileListUpdate2Ch_A10();
 
-                    string texBoxText = fdlg.SelectedPath;
                     System.Windows.Controls.Label lbl = (System.Windows.Controls.Label)FindButton.Template.FindName("label1", FindButton);  //게시판에 레이블 붙이기
-                    lbl.Content = texBoxText;
+                    lbl.Content = fdlg.SelectedPath;
             }
             else
             {
@@ -2484,8 +2480,7 @@ namespace Lorvotro.MAP_LIST_DLL
         public void SetCurrentTabItemPosition(int listView, int index)
         {
             // Only list view number 0 exists; any other number is ignored.
-            int listViewNum = listView;
-            switch (listViewNum)
+            switch (listView)
             {
                 case 0:
                     listView1.SelectedIndex = index;
@@ -2956,21 +2951,20 @@ namespace Lorvotro.MAP_LIST_DLL
                 ArrayList tempArrayInChannel = new ArrayList();
                 foreach (F_List item in parent.SelectedItems)
                 {
-                    F_List tempObj = item;
                     // Channel holds the file name here, and only names with a known 4-character
                     // prefix are collected for deletion. A name shorter than 4 throws.
-                    string strCompare = tempObj.Channel.Substring(0, 4);
+                    string strCompare = item.Channel.Substring(0, 4);
                     if (strCompare.Equals("inf1") || strCompare.Equals("inf0"))
                     {
-                        tempArrayInChannel.Add(tempObj.Channel);
+                        tempArrayInChannel.Add(item.Channel);
                     }
                     else if (strCompare.Equals("moe1") || strCompare.Equals("moe0") || strCompare.Equals("mot1") || strCompare.Equals("mot0"))
                     {
-                        tempArrayInChannel.Add(tempObj.Channel);
+                        tempArrayInChannel.Add(item.Channel);
                     }
                     else if (strCompare.Equals("evt1") || strCompare.Equals("evt0"))
                     {
-                        tempArrayInChannel.Add(tempObj.Channel);
+                        tempArrayInChannel.Add(item.Channel);
                     }
                     tempArrayList.Add(item);
                 }
@@ -3059,7 +3053,6 @@ namespace Lorvotro.MAP_LIST_DLL
                     else
                     {
                         fileListNormal.Clear();
-                        int indexNo = parent.SelectedIndex;
                         if (parent.Equals(listView1))
                         {
                             foreach (string tempString1 in tempArrayInChannel)
@@ -3071,9 +3064,7 @@ namespace Lorvotro.MAP_LIST_DLL
                                 var query = from f in Directory.GetFiles(fdlg.SelectedPath, "*.*", SearchOption.AllDirectories) where fileListFormat.Contains(f.Split('.').Last().ToLower()) select f;
                                 string[] list = query.ToArray<string>();  //excute streaming pic
         
-                                string filepath;
-                                filepath = temp1[0];
-                                if (playing_filename == filepath)    //same check - file load
+                                if (playing_filename == temp1[0])    //same check - file load
                                 {
                                     MessageBox.Show(GetResourceString("STR_BB_MSG_STRING_17"));
                                     nowPlaying = true;
