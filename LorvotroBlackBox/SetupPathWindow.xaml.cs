@@ -41,8 +41,6 @@ namespace Lorvotro.BlackBox
         /// </summary>
         private void btnOpen_Click(object sender, RoutedEventArgs e)
         {
-            int rtValue = -1;
-
             System.Windows.Forms.DialogResult result;
             System.Windows.Forms.FolderBrowserDialog dlg = new System.Windows.Forms.FolderBrowserDialog();
 
@@ -53,7 +51,7 @@ namespace Lorvotro.BlackBox
                 
                 // A trailing backslash is ensured so that SearchConfigFIle can build the candidate
                 // path by plain concatenation, as in folder + "\\" + "setup.cfg".
-                rtValue = SearchConfigFIle(dlg.SelectedPath.EndsWith("\\") ? dlg.SelectedPath : dlg.SelectedPath + "\\");
+                int rtValue = SearchConfigFIle(dlg.SelectedPath.EndsWith("\\") ? dlg.SelectedPath : dlg.SelectedPath + "\\");
                 if (rtValue == -1)
                 {
                     // SearchConfigFIle leaves the folder path here on failure. It is cleared so
@@ -86,7 +84,7 @@ namespace Lorvotro.BlackBox
         {
             if (fPahtName.Length > 0)
             {
-                byte[] btData = new byte[32];       // 파일에서 모델정보를 바이너리 형태로 저장하는 변수
+                byte[] btData;       // 파일에서 모델정보를 바이너리 형태로 저장하는 변수
 
                 string bstrName, bstrResult;
                 using (FileStream fs = new FileStream(fPahtName, FileMode.Open, FileAccess.Read))

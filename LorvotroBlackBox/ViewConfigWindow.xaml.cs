@@ -87,8 +87,7 @@ namespace Lorvotro.BlackBox
             RegistryManager.viewerVer = "Rights reserved Ver2.0";
             RegistryManager.dllVer = "Ver2.0.0";
             //os정보
-            OperatingSystem os = System.Environment.OSVersion;
-            RegistryManager.osInfo = os.VersionString;
+            RegistryManager.osInfo = System.Environment.OSVersion.VersionString;
 
             ViewConfigWindowSet();
 
@@ -218,11 +217,9 @@ namespace Lorvotro.BlackBox
                 this.cbBDeviceSelect.Items.Add(ModelInfoManager.modelInfo[i]);
             }
 
-            bool iResult = RegistryManager.ViewInfoRegiCheck();
-
             // Without saved settings, the controls keep their XAML state and only the model and
             // language lists are filled.
-            if (iResult == true)
+            if (RegistryManager.ViewInfoRegiCheck() == true)
             {
                 //ConfigRegi Load            
                 RegistryManager.ReadRegistryManager();
@@ -389,9 +386,8 @@ namespace Lorvotro.BlackBox
         private void btnCaptureSet_Click(object sender, RoutedEventArgs e)
         {
 
-            DialogResult dialogResult = System.Windows.Forms.DialogResult.None;
             FolderBrowserDialog fbd = new FolderBrowserDialog();
-            dialogResult = fbd.ShowDialog();
+            DialogResult dialogResult = fbd.ShowDialog();
             // If the folder dialog is cancelled, the current capture path is kept.
             if (dialogResult == System.Windows.Forms.DialogResult.OK)
             {
