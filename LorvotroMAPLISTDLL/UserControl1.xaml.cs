@@ -439,11 +439,9 @@ namespace Lorvotro.MAP_LIST_DLL
                                     | string.Compare(realChannel, "P", true) == 0)
 
                                 {
-                                    Image img_normal = new Image();
-                                    img_normal.Source = (ImageSource)this.FindResource("n_img");
                                     // The image column binds to a string, so the resource image is
                                     // stored as its URI text.
-                                    string image_normal = img_normal.Source.ToString();
+                                    string image_normal = ((ImageSource)this.FindResource("n_img")).ToString();
 
                                     dataCollection_normal.Add(new F_List()
                                     {
@@ -487,9 +485,7 @@ namespace Lorvotro.MAP_LIST_DLL
                                     | string.Compare(realChannel, "P", true) == 0)
 
                                 {
-                                    Image img_parking = new Image();
-                                    img_parking.Source = (ImageSource)this.FindResource("p_img");
-                                    string image_parking = img_parking.Source.ToString();
+                                    string image_parking = ((ImageSource)this.FindResource("p_img")).ToString();
                                     // add item into capture screen for decending 2 channels
                                     dataCollection_normal.Add(new F_List()
                                     {
@@ -536,9 +532,7 @@ namespace Lorvotro.MAP_LIST_DLL
                                     | Information.IsNumeric(realChannel))
 
                                 {
-                                    Image img_event = new Image();
-                                    img_event.Source = (ImageSource)this.FindResource("e_img");
-                                    string image_event = img_event.Source.ToString();
+                                    string image_event = ((ImageSource)this.FindResource("e_img")).ToString();
                                     // add item into capture screen for decending 2 channels
                                     dataCollection_normal.Add(new F_List()
                                     {
@@ -739,9 +733,7 @@ namespace Lorvotro.MAP_LIST_DLL
                                     | Information.IsNumeric(realChannel))
 
                                 {
-                                    Image img_normal = new Image();
-                                    img_normal.Source = (ImageSource)this.FindResource("n_img");
-                                    string image_normal = img_normal.Source.ToString();
+                                    string image_normal = ((ImageSource)this.FindResource("n_img")).ToString();
                                     // add item into capture screen for decending 2 channels
                                     dataCollection_normal.Add(new F_List()
                                     {
@@ -799,9 +791,7 @@ namespace Lorvotro.MAP_LIST_DLL
                                     | Information.IsNumeric(realChannel))
 
                                 {
-                                    Image img_parking = new Image();
-                                    img_parking.Source = (ImageSource)this.FindResource("p_img");
-                                    string image_parking = img_parking.Source.ToString();
+                                    string image_parking = ((ImageSource)this.FindResource("p_img")).ToString();
                                     // add item into capture screen for decending 2 channels
                                     dataCollection_normal.Add(new F_List()
                                     {
@@ -854,9 +844,7 @@ namespace Lorvotro.MAP_LIST_DLL
                                     | Information.IsNumeric(realChannel))
 
                                 {
-                                    Image img_event = new Image();
-                                    img_event.Source = (ImageSource)this.FindResource("e_img");
-                                    string image_event = img_event.Source.ToString();
+                                    string image_event = ((ImageSource)this.FindResource("e_img")).ToString();
                                     // add item into capture screen for decending 2 channels
                                     dataCollection_normal.Add(new F_List()
                                     {
