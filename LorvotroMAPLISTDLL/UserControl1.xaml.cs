@@ -1192,7 +1192,7 @@ namespace Lorvotro.MAP_LIST_DLL
             // ends up as the currentPath of the last entry, minus its trailing backslash.
             for (int i = 0; i < fileListNormal.Count; i++)
             {
-                tempArray.Add(fileListNormal[i].frontfileName.ToString());
+                tempArray.Add(fileListNormal[i].frontfileName);
             }
             for (int k = 0; k < fileListNormal.Count; k++)
             {
@@ -1494,7 +1494,7 @@ namespace Lorvotro.MAP_LIST_DLL
             ArrayList tempArray = new ArrayList();
             for (int i = 0; i < fileListNormal.Count; i++)
             {
-                tempArray.Add(fileListNormal[i].frontfileName.ToString());
+                tempArray.Add(fileListNormal[i].frontfileName);
             }
             for (int k = 0; k < fileListNormal.Count; k++)
             {
@@ -1775,7 +1775,7 @@ namespace Lorvotro.MAP_LIST_DLL
             ArrayList tempArray = new ArrayList();
             for (int i = 0; i < fileListNormal.Count; i++)
             {
-                tempArray.Add(fileListNormal[i].frontfileName.ToString());
+                tempArray.Add(fileListNormal[i].frontfileName);
             }
             for (int k = 0; k < fileListNormal.Count; k++)
             {
